@@ -35,8 +35,8 @@ public class GameController : MonoBehaviour
 			 	GameManager.player.transform.position = levels[Singleton<GameManager>.Instance.currentLevel - 1].playerSpawningPoint.position;
 			 	GameManager.player.transform.rotation = levels[Singleton<GameManager>.Instance.currentLevel - 1].playerSpawningPoint.rotation;
 
-			// The mode cuts reduce RemainingTime, but it is overwritten with LevelTime just below,
-			// so the mode has no effect on the timer.
+                // Sets the full level time, then the mode cuts it before the countdown coroutine starts.
+                GameManager.TIMER.RemainingTime = levels[Singleton<GameManager>.Instance.currentLevel -1].LevelTime;
 			switch(Singleton<GameManager>.Instance.mode)
 			{
 
@@ -55,8 +55,6 @@ public class GameController : MonoBehaviour
 				break;
 			}
 
-                // Sets the full level time before the countdown coroutine starts.
-                GameManager.TIMER.RemainingTime = levels[Singleton<GameManager>.Instance.currentLevel -1].LevelTime;
 				StartCoroutine(GameManager.TIMER.StartTime());
 
 			FbSdk.LogEventOnFB("Playing", "Level", "CurrentLevel"+Singleton<GameManager>.Instance.currentLevel);
