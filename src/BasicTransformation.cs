@@ -43,28 +43,27 @@ public class BasicTransformation : MonoBehaviour {
 		if (type == TRANSFORMATION_TYPE.ROTATION) {
 			switch (direction){
 			case DIRECTION.FORWARD:
-				// Rotate and Translate default to local space, so passing the world-space
-				// transform axis is reinterpreted as a local vector; on a rotated object the
-				// motion is not along the named axis.
-				transform.Rotate (transform.forward * Time.deltaTime * speed);
+				// Rotate and Translate default to local space, so the object's own axes are
+				// Vector3.forward, up and right, whatever its rotation.
+				transform.Rotate (Vector3.forward * Time.deltaTime * speed);
 				break;
 			case DIRECTION.UP:
-				transform.Rotate (transform.up * Time.deltaTime * speed);
+				transform.Rotate (Vector3.up * Time.deltaTime * speed);
 				break;
 			case DIRECTION.RIGHT:
-				transform.Rotate (transform.right * Time.deltaTime * speed);
+				transform.Rotate (Vector3.right * Time.deltaTime * speed);
 				break;
 			}
 		}else if (type == TRANSFORMATION_TYPE.TRANSLATION){
 			switch (direction){
 			case DIRECTION.FORWARD:
-				transform.Translate(transform.forward * Time.deltaTime * speed);
+				transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				break;
 			case DIRECTION.UP:
-				transform.Translate(transform.up * Time.deltaTime * speed);
+				transform.Translate(Vector3.up * Time.deltaTime * speed);
 				break;
 			case DIRECTION.RIGHT:
-				transform.Translate(transform.right * Time.deltaTime * speed);
+				transform.Translate(Vector3.right * Time.deltaTime * speed);
 				break;
 			}
 		}

@@ -88,10 +88,10 @@ public class BasicTween : MonoBehaviour {
 	/// Starts the tween operation with given values and type.
 	/// </summary>
 	public void StartTween () {
-		// iTween calls UpdateToValue by name each step and sends "CallBack_Show" on completion;
+		// iTween calls UpdateToValue by name each step and sends "StartTween_CallBack" on completion;
 		// renaming either method silently breaks the link because delivery is by message name.
 		tweenBehaviour = iTween.ValueTo (gameObject, iTween.Hash ("from", fromValue, "to", toValue, "time", tweeningTime, "easetype", easeType, "onUpdate", "UpdateToValue",
-		                                                          "looptype", loopType, "oncomplete", "CallBack_Show", "oncompletetarget", gameObject));
+		                                                          "looptype", loopType, "oncomplete", "StartTween_CallBack", "oncompletetarget", gameObject));
 	}
 	
 	/// <summary>

@@ -15,8 +15,7 @@ public class InstansiateHeadShotText : MonoBehaviour {
 
 	public void BodyShot()
 	{
-		// BodyShot instantiates HeadShotImage, just as HeadShot does.
-		GameObject clone = Instantiate(HeadShotImage, new Vector3(0,0,0), Quaternion.identity) as GameObject;
+		GameObject clone = Instantiate(BodyShotImage, new Vector3(0,0,0), Quaternion.identity) as GameObject;
 		clone.transform.SetParent(GameObject.FindGameObjectWithTag("Canvas").transform);
 	}
 }

@@ -72,13 +72,13 @@ public class SpriteAnimation : MonoBehaviour {
 			}
 			yield break;
 		case LoopType.loop:
-			for (int i = 1; i < sprites.Length; i++) 
+			for (int i = 1; i <= sprites.Length; i++) 
 			{
 				yield return new WaitForSeconds(frameDuration);
-				ThisImage.sprite = sprites[i];
+				ThisImage.sprite = sprites[i % sprites.Length];
 			}
-			// Looping restarts by spawning a new coroutine after the last frame, so the jump back
-			// to frame 0 happens without waiting a frame.
+			// Frame 0 closes each round; looping restarts by spawning a new coroutine, which waits a
+			// frame before frame 1.
 			StartCoroutine(StartAnimation());
 			break;
 			case LoopType.pingPong:
