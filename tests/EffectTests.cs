@@ -10,11 +10,9 @@ public class Receiver : MonoBehaviour {
 }
 
 // The effect scripts, each on an object of a scene built here, run frame by frame.
-public class EffectTests : IDisposable {
+public class EffectTests {
 
 	public EffectTests () { Engine.Reset (); }
-
-	public void Dispose () { Engine.Reset (); }
 
 	static void Run (float seconds) { RoundTests.Run (seconds); }
 

@@ -6,14 +6,12 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 // The round, through the scene as the start loads it.
-public class RoundTests : IDisposable {
+public class RoundTests {
 
 	public RoundTests () {
 		Engine.Reset ();
 		ConsoliAds.onRewardedVideoAdCompletedEvent = null;
 	}
-
-	public void Dispose () { Engine.Reset (); }
 
 	static GameManager Game { get { return Singleton<GameManager>.Instance; } }
 
