@@ -51,13 +51,14 @@ public class Level : MonoBehaviour {
 
     public void Update()
     {
-        // Level 3 only: the enemy child count is checked every frame and the game over screen is
-        // shown once one remains.
+        // Level 3 only: the enemy child count is checked every frame and, while playing, the game
+        // ends with the game over screen once one remains.
         if (Singleton<GameManager>.Instance.currentLevel == 3)
         {
             TotalEnemies = transform.Find("Enemies").childCount;
-            if (TotalEnemies == 1)
+            if (TotalEnemies == 1 && Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.GAME_PLAY)
             {
+                Singleton<GameManager>.Instance.gameStatus = GAME_STATUS.GAME_OVER;
                 GameManager.UI.Show(SCREEN_NAME.GAME_OVER);
             }
         }
