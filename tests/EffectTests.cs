@@ -42,7 +42,7 @@ public class EffectTests {
 	}
 
 	[Fact]
-	public void E1_BasicTransformationMovesAndTurnsAlongItsOwnAxis () {
+	public void BasicTransformationMovesAndTurnsAlongItsOwnAxis () {
 		BasicTransformation mover = Turned ("mover").AddComponent<BasicTransformation> ();
 		Engine.SetField (mover, "speed", 2f);
 		BasicTransformation turner = Turned ("turner").AddComponent<BasicTransformation> ();
@@ -60,7 +60,7 @@ public class EffectTests {
 	[InlineData ("ROTATE", false)]
 	[InlineData ("ROTATE", true)]
 	[InlineData ("SCALE", false)]
-	public void E2_BasicTweenTakesPositionRotationOrScaleToTheValueInWorldOrLocalSpace (string type, bool local) {
+	public void BasicTweenTakesPositionRotationOrScaleToTheValueInWorldOrLocalSpace (string type, bool local) {
 		GameObject parent = Turned ("parent");
 		parent.transform.position = new Vector3 (10, 0, 0);
 		GameObject moved = new GameObject ("moved");
@@ -85,7 +85,7 @@ public class EffectTests {
 	}
 
 	[Fact]
-	public void E2_AFinishedTweenCallsBackAndALoopIsRemovedAfterDestructionTime () {
+	public void AFinishedTweenCallsBackAndALoopIsRemovedAfterDestructionTime () {
 		Receiver receiver = CallBackTo (Tween<BasicTween> (new GameObject ("once"), Vector3.one));
 		BasicTween looping = Tween<BasicTween> (new GameObject ("looping"), Vector3.one, "loop");
 		Engine.SetField (looping, "destroyAutomatically", true);
@@ -99,7 +99,7 @@ public class EffectTests {
 	}
 
 	[Fact]
-	public void E3_BasicTweenUIMovesTheAnchoredPositionAfterItsDelayAndGoesAfterDestructionTime () {
+	public void BasicTweenUIMovesTheAnchoredPositionAfterItsDelayAndGoesAfterDestructionTime () {
 		GameObject panel = new GameObject ("panel");
 		panel.AddComponent<RectTransform> ();
 		BasicTweenUI tween = Tween<BasicTweenUI> (panel, new Vector3 (30, 40, 0));
@@ -119,7 +119,7 @@ public class EffectTests {
 	}
 
 	[Fact]
-	public void E4_ColorTweenUITakesTheImageColourToTheValueAndCallsBack () {
+	public void ColorTweenUITakesTheImageColourToTheValueAndCallsBack () {
 		GameObject panel = new GameObject ("panel");
 		Image image = panel.AddComponent<Image> ();
 		ColorTweenUI tween = panel.AddComponent<ColorTweenUI> ();
@@ -137,7 +137,7 @@ public class EffectTests {
 	[InlineData ("none", "--112233333333333333")]
 	[InlineData ("loop", "--112233001122330000")]
 	[InlineData ("pingPong", "--112233221100112222")]
-	public void E5_SpriteAnimationShowsAFrameEachFrameDurationByItsLoopTypeUntilItGoes (string loopType, string frames) {
+	public void SpriteAnimationShowsAFrameEachFrameDurationByItsLoopTypeUntilItGoes (string loopType, string frames) {
 		GameObject panel = new GameObject ("panel");
 		panel.AddComponent<Image> ();
 		SpriteAnimation animation = panel.AddComponent<SpriteAnimation> ();
@@ -164,7 +164,7 @@ public class EffectTests {
 	}
 
 	[Fact]
-	public void E6_FadeAndFade1TakeTheImageAlphaFrom1To0InAboutASecond () {
+	public void FadeAndFade1TakeTheImageAlphaFrom1To0InAboutASecond () {
 		Image faded = Fading<fade> (), faded1 = Fading<fade1> ();
 		Run (0.1f);
 		Assert.Equal ((1f, 1f), (faded.color.a, faded1.color.a));
@@ -177,7 +177,7 @@ public class EffectTests {
 	}
 
 	[Fact]
-	public void E7_HeadShotAndBodyShotPutTheirOwnPopupUnderTheCanvas () {
+	public void HeadShotAndBodyShotPutTheirOwnPopupUnderTheCanvas () {
 		Transform canvas = new GameObject ("Canvas") { tag = "Canvas" }.transform;
 		InstansiateHeadShotText popups = new GameObject ("shots").AddComponent<InstansiateHeadShotText> ();
 		popups.HeadShotImage = new GameObject ("HeadShot");
@@ -190,7 +190,7 @@ public class EffectTests {
 	}
 
 	[Fact]
-	public void E8_LookAtBehaviourAndLookatFaceTheTargetEveryFrame () {
+	public void LookAtBehaviourAndLookatFaceTheTargetEveryFrame () {
 		Transform target = new GameObject ("target").transform;
 		target.position = new Vector3 (10, 0, 10);
 		LookAtBehaviour looking = new GameObject ("looking").AddComponent<LookAtBehaviour> ();
@@ -210,7 +210,7 @@ public class EffectTests {
 	}
 
 	[Fact]
-	public void E9_ShakeCameraShakesTheMainCameraForHalfASecondThenPutsItBack () {
+	public void ShakeCameraShakesTheMainCameraForHalfASecondThenPutsItBack () {
 		GameObject camera = Turned ("camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera> ();
@@ -230,7 +230,7 @@ public class EffectTests {
 	}
 
 	[Fact]
-	public void E10_StopAnimStopsTheAnimatorAndTheObjectGoes5SecondsAfterTheEnemyIsInactive () {
+	public void StopAnimStopsTheAnimatorAndTheObjectGoes5SecondsAfterTheEnemyIsInactive () {
 		GameObject body = new GameObject ("body");
 		Animator animator = body.AddComponent<Animator> ();
 		StopAnim stop = body.AddComponent<StopAnim> ();
@@ -247,7 +247,7 @@ public class EffectTests {
 	}
 
 	[Fact]
-	public void E11_TheWheelSpins130DegreesASecondBackwardsAboutItsOwnX () {
+	public void TheWheelSpins130DegreesASecondBackwardsAboutItsOwnX () {
 		GameObject wheel = Turned ("wheel");
 		wheel.AddComponent<wheel> ();
 		Run (1);

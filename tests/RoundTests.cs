@@ -44,7 +44,7 @@ public class RoundTests {
 	}
 
 	[Fact]
-	public void R1_StartingALevelShowsItWithThePlayerAtItsSpawnPointAndItsTime () {
+	public void StartingALevelShowsItWithThePlayerAtItsSpawnPointAndItsTime () {
 		StringWriter log = new StringWriter ();
 		Console.SetOut (log);
 		Start (2);
@@ -68,7 +68,7 @@ public class RoundTests {
 	}
 
 	[Fact]
-	public void R2_TheCountdownTakesASecondASecondShowsMinutesAndSecondsAndHoldsWhilePaused () {
+	public void TheCountdownTakesASecondASecondShowsMinutesAndSecondsAndHoldsWhilePaused () {
 		Start (2);
 		Run (15);
 		Assert.Equal (75f, GameManager.TIMER.RemainingTime);
@@ -80,7 +80,7 @@ public class RoundTests {
 	}
 
 	[Fact]
-	public void R3_TheClockAtZeroEndsTheGameTwoSecondsLater () {
+	public void TheClockAtZeroEndsTheGameTwoSecondsLater () {
 		Start (1);
 		GameManager.TIMER.RemainingTime = 1;
 		Run (2.5f);
@@ -93,7 +93,7 @@ public class RoundTests {
 	}
 
 	[Fact]
-	public void R4_TheLastEnemyCompletesTheLevelWithStarsForTheTimeLeft () {
+	public void TheLastEnemyCompletesTheLevelWithStarsForTheTimeLeft () {
 		Start (1);
 		Run (13);
 		KillAll ();
@@ -145,7 +145,7 @@ public class RoundTests {
 	}
 
 	[Fact]
-	public void R5_ARewardedVideoAtGameOverRevivesWithAQuarterOfTheLevelTime () {
+	public void ARewardedVideoAtGameOverRevivesWithAQuarterOfTheLevelTime () {
 		Start (1);
 		LoseAtOnce ();
 		ConsoliAds.ShowRewardedVideo ();
@@ -158,7 +158,7 @@ public class RoundTests {
 	}
 
 	[Fact]
-	public void R6_ARewardedVideoOutsideGameOverUnlocksTheSelectedGunAlone () {
+	public void ARewardedVideoOutsideGameOverUnlocksTheSelectedGunAlone () {
 		Start (1);
 		Game.selectedGun = 3;
 		ConsoliAds.ShowRewardedVideo ();
@@ -168,7 +168,7 @@ public class RoundTests {
 	}
 
 	[Fact]
-	public void R7_AFreshInstallGetsTheDefaultsAndASecondStartChangesNothing () {
+	public void AFreshInstallGetsTheDefaultsAndASecondStartChangesNothing () {
 		Start (1);
 		Assert.True (PlayerPrefsX.GetBool (AppConstants.IS_LOCKED_GUN1) && PlayerPrefsX.GetBool (AppConstants.IS_LOCKED_SCOPE1));
 		Assert.False (PlayerPrefsX.GetBool (AppConstants.IS_LOCKED_GUN5) || PlayerPrefsX.GetBool (AppConstants.IS_LOCKED_SCOPE2));
@@ -183,7 +183,7 @@ public class RoundTests {
 	}
 
 	[Fact]
-	public void R7_TheUpdateKeepsProgressAndZeroesTheInterstitialAdCount () {
+	public void TheUpdateKeepsProgressAndZeroesTheInterstitialAdCount () {
 		PlayerPrefsX.SetBool (AppConstants.IS_FIRST_TIME, true);
 		PlayerPrefsX.SetBool (AppConstants.IS_LOCKED_GUN2, true);
 		PlayerPrefs.SetInt (AppConstants.LEVEL_STARS + 10, 6);
@@ -197,7 +197,7 @@ public class RoundTests {
 	}
 
 	[Fact]
-	public void R8_LevelThreeShowsGameOverOnceOneEnemyIsLeft () {
+	public void LevelThreeShowsGameOverOnceOneEnemyIsLeft () {
 		Start (3);
 		while (Current.RemainingEnemies > 2)
 			Scene.Kill (Current);
